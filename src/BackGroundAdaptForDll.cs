@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class BackGroundAdaptForDll : MonoBehaviour
+{
+	void Awake()
+	{
+	}
+
+	public  int m_Type =0;
+
+}
